@@ -50,6 +50,7 @@ namespace MagickLib
 	{
 		RGBColorspace = 1,
 		GRAYColorspace = 2,
+		sRGBColorspace = 13,
 	}
 
 	internal enum FilterTypes
@@ -82,6 +83,7 @@ namespace MagickLib
 		BilevelType = 1,
 		GrayscaleType = 2,
 		PaletteType = 4,
+		TrueColorType = 6,
 	}
 
 	internal enum StorageType

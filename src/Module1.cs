@@ -11,14 +11,14 @@ using System.Security;
 internal static class Module1
 {
 	/// <summary>
-	/// Channel bytes go in, and hue, saturation and luminosity come out through pointers that must
-	/// be writable.
+	/// Q16 channel values (Quantum) go in, and hue, saturation and luminosity come out through
+	/// pointers that must be writable.
 	/// </summary>
 	[SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
-	public static extern unsafe void TransformHSL(byte red, byte green, byte blue, double* hue, double* saturation, double* luminosity);
+	public static extern unsafe void TransformHSL(ushort red, ushort green, ushort blue, double* hue, double* saturation, double* luminosity);
 
 	[SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
-	public static extern unsafe void HSLTransform(double hue, double saturation, double luminosity, byte* red, byte* green, byte* blue);
+	public static extern unsafe void HSLTransform(double hue, double saturation, double luminosity, ushort* red, ushort* green, ushort* blue);
 
 	[SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	public static extern unsafe void GetColorTuple(MagickLib._MagickPixelPacket* pixel, MagickLib.MagickBooleanType hex, sbyte* tuple);
@@ -51,7 +51,7 @@ internal static class Module1
 	/// Returns writable pixels for the region. Writes only reach the image after SyncCacheView on
 	/// the same view, so skipping the sync loses them.
 	/// </summary>
-	[SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+	[SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="SetCacheViewPixels", SetLastError=true)]
 	public static extern unsafe MagickLib._PixelPacket* SetCacheView(MagickLib._ViewInfo* view, int x, int y, uint columns, uint rows);
 
 	/// <summary>
@@ -110,10 +110,10 @@ internal static class Module1
 
 	/// <summary>
 	/// The returned array and each string in it are library memory. The count arrives through the
-	/// uint pointer, and everything has to be released with RelinquishMagickMemory.
+	/// size_t pointer, and everything has to be released with RelinquishMagickMemory.
 	/// </summary>
 	[SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
-	public static extern unsafe sbyte** GetMagickList(sbyte* pattern, uint* count, MagickLib._ExceptionInfo* exception);
+	public static extern unsafe sbyte** GetMagickList(sbyte* pattern, nuint* count, MagickLib._ExceptionInfo* exception);
 
 	[SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	public static extern unsafe MagickLib._MagickInfo* GetMagickInfo(sbyte* name, MagickLib._ExceptionInfo* exception);
@@ -135,7 +135,7 @@ internal static class Module1
 	public static extern unsafe void GetExceptionInfo(MagickLib._ExceptionInfo* exception);
 
 	[SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
-	public static extern unsafe uint GetGeometry(sbyte* geometry, int* x, int* y, uint* width, uint* height);
+	public static extern unsafe uint GetGeometry(sbyte* geometry, nint* x, nint* y, nuint* width, nuint* height);
 
 	[SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	public static extern unsafe sbyte* GetPageGeometry(sbyte* pageGeometry);
@@ -160,7 +160,7 @@ internal static class Module1
 	public static extern unsafe sbyte* SetClientPath(sbyte* path);
 
 	[SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
-	public static extern unsafe MagickLib.MagickBooleanType GradientImage(MagickLib._Image* image, MagickLib._PixelPacket* startColor, MagickLib._PixelPacket* stopColor);
+	public static extern unsafe MagickLib.MagickBooleanType GradientImage(MagickLib._Image* image, MagickLib.GradientType type, MagickLib.SpreadMethod method, MagickLib._PixelPacket* startColor, MagickLib._PixelPacket* stopColor);
 
 	/// <summary>
 	/// Filters that return an image pointer produce a new image and leave the source alone. The
@@ -190,7 +190,7 @@ internal static class Module1
 	/// the caller's colour.
 	/// </summary>
 	[SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
-	public static extern unsafe MagickLib.MagickBooleanType TransparentImage(MagickLib._Image* image, MagickLib._PixelPacket target, byte opacity);
+	public static extern unsafe MagickLib.MagickBooleanType TransparentImage(MagickLib._Image* image, MagickLib._PixelPacket target, ushort opacity);
 
 	/// <summary>
 	/// Takes an image pointer by reference because the native call may replace the image with a
@@ -255,7 +255,7 @@ internal static class Module1
 	public static extern unsafe MagickLib._Image* ResizeImage(MagickLib._Image* image, uint columns, uint rows, MagickLib.FilterTypes filter, double blur, MagickLib._ExceptionInfo* exception);
 
 	[SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
-	public static extern unsafe uint GetMagickGeometry(sbyte* geometry, int* x, int* y, uint* width, uint* height);
+	public static extern unsafe uint GetMagickGeometry(sbyte* geometry, nint* x, nint* y, nuint* width, nuint* height);
 
 	[SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	public static extern unsafe MagickLib._Image* ReduceNoiseImage(MagickLib._Image* image, double radius, MagickLib._ExceptionInfo* exception);
@@ -331,7 +331,7 @@ internal static class Module1
 	public static extern unsafe MagickLib._Image* FlopImage(MagickLib._Image* image, MagickLib._ExceptionInfo* exception);
 
 	[SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
-	public static extern unsafe MagickLib.MagickBooleanType MatteFloodfillImage(MagickLib._Image* image, MagickLib._PixelPacket target, byte opacity, int x, int y, MagickLib.PaintMethod method);
+	public static extern unsafe MagickLib.MagickBooleanType MatteFloodfillImage(MagickLib._Image* image, MagickLib._PixelPacket target, ushort opacity, int x, int y, MagickLib.PaintMethod method);
 
 	[SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	public static extern unsafe MagickLib.MagickBooleanType ColorFloodfillImage(MagickLib._Image* image, MagickLib._DrawInfo* drawInfo, MagickLib._PixelPacket target, int x, int y, MagickLib.PaintMethod method);
@@ -340,7 +340,7 @@ internal static class Module1
 	public static extern unsafe MagickLib._Image* FlipImage(MagickLib._Image* image, MagickLib._ExceptionInfo* exception);
 
 	[SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
-	public static extern unsafe void SetImage(MagickLib._Image* image, byte opacity);
+	public static extern unsafe void SetImage(MagickLib._Image* image, ushort opacity);
 
 	[SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	public static extern unsafe MagickLib.MagickBooleanType EqualizeImage(MagickLib._Image* image);
@@ -421,13 +421,13 @@ internal static class Module1
 	public static extern unsafe MagickLib.MagickBooleanType GetImageChannelMean(MagickLib._Image* image, MagickLib.ChannelType channel, double* mean, double* standardDeviation, MagickLib._ExceptionInfo* exception);
 
 	[SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
-	public static extern unsafe MagickLib.MagickBooleanType GetImageChannelExtrema(MagickLib._Image* image, MagickLib.ChannelType channel, uint* minima, uint* maxima, MagickLib._ExceptionInfo* exception);
+	public static extern unsafe MagickLib.MagickBooleanType GetImageChannelExtrema(MagickLib._Image* image, MagickLib.ChannelType channel, nuint* minima, nuint* maxima, MagickLib._ExceptionInfo* exception);
 
 	[SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	public static extern unsafe MagickLib.MagickBooleanType ProfileImage(MagickLib._Image* image, sbyte* name, void* datum, uint length, MagickLib.MagickBooleanType clone);
 
 	[SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
-	public static extern unsafe byte* GetIndexes(MagickLib._Image* image);
+	public static extern unsafe ushort* GetIndexes(MagickLib._Image* image);
 
 	/// <summary>
 	/// Read-only pixels valid until the next pixel call on this image. GetIndexes then gives the
@@ -443,7 +443,7 @@ internal static class Module1
 	public static extern unsafe uint GetImageDepth(MagickLib._Image* image, MagickLib._ExceptionInfo* exception);
 
 	[SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
-	public static extern unsafe MagickLib.MagickBooleanType SetImageOpacity(MagickLib._Image* image, byte opacity);
+	public static extern unsafe MagickLib.MagickBooleanType SetImageOpacity(MagickLib._Image* image, ushort opacity);
 
 	[SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	public static extern unsafe MagickLib.MagickBooleanType GammaImage(MagickLib._Image* image, sbyte* level);
@@ -554,7 +554,7 @@ internal static class Module1
 	/// release it with RelinquishMagickMemory.
 	/// </summary>
 	[SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
-	public static extern unsafe byte* ImageToBlob(MagickLib._ImageInfo* imageInfo, MagickLib._Image* image, uint* length, MagickLib._ExceptionInfo* exception);
+	public static extern unsafe byte* ImageToBlob(MagickLib._ImageInfo* imageInfo, MagickLib._Image* image, nuint* length, MagickLib._ExceptionInfo* exception);
 
 	[SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	public static extern unsafe MagickLib.MagickBooleanType WriteImage(MagickLib._ImageInfo* imageInfo, MagickLib._Image* image);
@@ -587,7 +587,7 @@ internal static class Module1
 	/// Encodes the whole image list into one buffer, with the same ownership rule as ImageToBlob.
 	/// </summary>
 	[SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
-	public static extern unsafe byte* ImagesToBlob(MagickLib._ImageInfo* imageInfo, MagickLib._Image* images, uint* length, MagickLib._ExceptionInfo* exception);
+	public static extern unsafe byte* ImagesToBlob(MagickLib._ImageInfo* imageInfo, MagickLib._Image* images, nuint* length, MagickLib._ExceptionInfo* exception);
 
 	[SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	public static extern unsafe MagickLib.MagickBooleanType WriteImages(MagickLib._ImageInfo* imageInfo, MagickLib._Image* images, sbyte* filename, MagickLib._ExceptionInfo* exception);
