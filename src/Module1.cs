@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
 
@@ -624,6 +625,13 @@ internal static class Module1
 	public static extern unsafe MagickLib._ImageInfo* AcquireImageInfo();
 
 	/// <summary>
+	/// Registers a progress monitor, such as Progress, for the image's long operations and returns
+	/// the one it replaces.
+	/// </summary>
+	[SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+	public static extern unsafe delegate* unmanaged[Cdecl]<sbyte*, long, ulong, void*, MagickLib.MagickBooleanType> SetImageProgressMonitor(MagickLib._Image* image, delegate* unmanaged[Cdecl]<sbyte*, long, ulong, void*, MagickLib.MagickBooleanType> progressMonitor, void* clientData);
+
+	/// <summary>
 	/// Initialises the record in place and hands the same pointer back, so it can be nested
 	/// straight into a call that takes an exception argument. The cast only holds while ExceptInfo
 	/// keeps the same memory layout as the native exception record. GetExceptionInfo must run
@@ -680,6 +688,7 @@ internal static class Module1
 	/// MagickTrue, which lets the operation go on, so it never cancels work. The client data is
 	/// ignored.
 	/// </summary>
+	[UnmanagedCallersOnly(CallConvs = new[] { typeof(CallConvCdecl) })]
 	internal static unsafe MagickLib.MagickBooleanType Progress(sbyte* text, long offset, ulong span, void* clientData)
 	{
 		// The text arrives as a native ANSI string, so it is converted with PtrToStringAnsi rather
