@@ -21,9 +21,6 @@ namespace MagickLib
 	{
 		UndefinedException = 0,
 		OptionWarning = 310,
-		OptionError = 410,
-		MissingDelegateError = 420,
-		FileOpenError = 430,
 		BlobError = 435,
 	}
 
@@ -41,7 +38,6 @@ namespace MagickLib
 	internal enum ChannelType
 	{
 		RedChannel = 1,
-		GreenChannel = 2,
 		BlueChannel = 4,
 		DefaultChannels = 0x7fffff7,
 	}
@@ -210,6 +206,7 @@ namespace MagickLib
 	[StructLayout(LayoutKind.Explicit, Size = 840)]
 	internal unsafe struct _DrawInfo
 	{
+		[FieldOffset(8)] public sbyte* geometry;
 		[FieldOffset(100)] public _PixelPacket fill;
 		[FieldOffset(352)] public sbyte* text;
 	}
@@ -237,7 +234,6 @@ namespace MagickLib
 	[StructLayout(LayoutKind.Explicit, Size = 40)]
 	internal unsafe struct _ImageAttribute
 	{
-		[FieldOffset(0)] public sbyte* key;
 		[FieldOffset(8)] public sbyte* value;
 	}
 
