@@ -43,12 +43,17 @@ internal static unsafe class Native
 	/// <summary>
 	/// The 8-bit values of one pixel, one for each character of the map.
 	/// </summary>
-	internal static byte[] Pixel(_Image* image, int x, int y, string map = "RGB")
+	internal static byte[] Pixel(_Image* image, int x, int y, string map = "RGB") => Region(image, x, y, 1, 1, map);
+
+	/// <summary>
+	/// The 8-bit values of a region's pixels, row by row, one for each character of the map.
+	/// </summary>
+	internal static byte[] Region(_Image* image, int x, int y, int columns, int rows, string map = "RGB")
 	{
-		var pixel = new byte[map.Length];
-		fixed (byte* p = pixel)
-			DispatchImage(image, x, y, 1, 1, S(map), StorageType.CharPixel, p, Ex);
-		return pixel;
+		var pixels = new byte[columns * rows * map.Length];
+		fixed (byte* p = pixels)
+			DispatchImage(image, x, y, (uint)columns, (uint)rows, S(map), StorageType.CharPixel, p, Ex);
+		return pixels;
 	}
 
 	/// <summary>
