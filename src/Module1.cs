@@ -397,7 +397,7 @@ internal static class Module1
 	[SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	public static extern unsafe MagickLib.MagickBooleanType AnnotateImage(MagickLib._Image* image, MagickLib._DrawInfo* drawInfo);
 
-	[SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="AffineTransformImage", SetLastError=true)]
+	[SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	public static extern unsafe MagickLib._Image* AffineTransformImage(MagickLib._Image* image, MagickLib._AffineMatrix* affineMatrix, MagickLib._ExceptionInfo* exception);
 
 	[SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
